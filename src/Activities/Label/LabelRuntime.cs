@@ -2,8 +2,6 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Label
 {
     using System.Diagnostics.CodeAnalysis;
     using AutoMate.Plugins.Core.Activities.Label;
-    using AutoMate.Plugins.Core.Activities.Subroutine;
-    using AutoMate.Plugins.Core.Checkers;
     using AutoMate.Plugins.Runtime;
 
     /// <summary>
