@@ -80,6 +80,15 @@ namespace Core.Runtime.Tests
         }
 
         [Fact]
+        public void InsertColumnBeforeAColumn()
+        {
+            var host = Steps.Dataset();
+            host.Execute(typeof(InsertColumnActivity), new InsertColumnBinder { RDatasetName = "ds", RNewColumnName = "X", InsertColumnLocation = InsertColumnLocation.BeforeColumn, RColumnName = "C" });
+
+            Assert.Equal(new[] { "A", "B", "X", "C" }, host.Columns());
+        }
+
+        [Fact]
         public void DeleteColumnByNameOrIndex()
         {
             var host = Steps.Dataset();

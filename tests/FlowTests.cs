@@ -45,6 +45,19 @@ namespace Core.Runtime.Tests
         }
 
         [Fact]
+        public void LoopExpressionKeepsADoubledPercent()
+        {
+            var runs = 0;
+            this.host.Loop(typeof(LoopExpressionActivity), new LoopExpressionBinder { RExpression = "'%%%' = '%%'", Condition = LoopExpressionCondition.True }, () =>
+            {
+                runs++;
+                this.host.Execute(typeof(BreakActivity), null);
+            });
+
+            Assert.Equal(1, runs);
+        }
+
+        [Fact]
         public void BreakEndsTheLoopAndSkipsTheRestOfItsBody()
         {
             var after = new List<object>();

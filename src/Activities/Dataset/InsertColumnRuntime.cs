@@ -58,11 +58,10 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Dataset
             }
             else
             {
-                // Every location not matched above is handled here as before-column, and it passes
-                // RelativePosition.End rather than Before.
+                // Every location not matched above is handled here as before-column.
                 string columnName = binder.RColumnName;
                 this.Log(string.Format(R.InsertingColumnBeforeColumn, newColumnName, datasetName, columnName));
-                DatasetUpdateInfo columnBeforeColumnGiven = DatasetUpdateInfo.CreateForAddColumnInsertByName(datasetName, newColumnName, columnName, RelativePosition.End);
+                DatasetUpdateInfo columnBeforeColumnGiven = DatasetUpdateInfo.CreateForAddColumnInsertByName(datasetName, newColumnName, columnName, RelativePosition.Before);
                 this.UpdateDataset(columnBeforeColumnGiven);
             }
 

@@ -46,8 +46,7 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Loop
         }
 
         /// <summary>
-        /// Drops every single '%' and keeps a doubled "%%". The second '%' of a pair is not
-        /// skipped, so "%%%" gives four '%' and "a%%b" gives "a%%%%b".
+        /// Drops every single '%' and keeps a doubled "%%", so "a%%b" gives "a%%b".
         /// </summary>
         private static string RemovePercentage(string input)
         {
@@ -64,6 +63,7 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Loop
                 {
                     result[count++] = '%';
                     result[count++] = '%';
+                    i++;
                 }
             }
 
