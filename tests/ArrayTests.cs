@@ -70,11 +70,9 @@ namespace Core.Runtime.Tests
 
             List<object> Visit(LoopArrayBinder binder)
             {
-                var seen = new List<object>();
                 binder.ArrayName = "a";
                 binder.ResultVariableName = "v";
-                host.Loop(typeof(LoopArrayActivity), binder, () => seen.Add(host.GetVariableValueObject("v")));
-                return seen;
+                return host.LoopValues(typeof(LoopArrayActivity), binder, "v");
             }
 
             Assert.Equal(new object[] { 11d, 21d, 12d, 22d }, Visit(new LoopArrayBinder { LoopDirection = ArrayLoopDirection.FirstIndexFirst }));

@@ -134,10 +134,8 @@ namespace Core.Runtime.Tests
             var host = Steps.Dataset("b", "c", "a", "d");
             List<object> Visit(LoopDatasetBinder binder)
             {
-                var rows = new List<object>();
                 binder.DatasetName = "ds";
-                host.Loop(typeof(LoopDatasetActivity), binder, () => rows.Add(host.GetVariableValueObject("ds.CurrentRow")));
-                return rows;
+                return host.LoopValues(typeof(LoopDatasetActivity), binder, "ds.CurrentRow");
             }
 
             Assert.Equal(new object[] { 1, 2, 3, 4 }, Visit(new LoopDatasetBinder()));

@@ -135,15 +135,9 @@ namespace Core.Runtime.Tests
 
         private List<object> Range(LoopRangeBinder binder, System.Action body = null)
         {
-            var seen = new List<object>();
             binder.SetResultVariable = true;
             binder.ResultVariableName = "i";
-            this.host.Loop(typeof(LoopRangeActivity), binder, () =>
-            {
-                seen.Add(this.host.GetVariableValueObject("i"));
-                body?.Invoke();
-            });
-            return seen;
+            return this.host.LoopValues(typeof(LoopRangeActivity), binder, "i", body);
         }
 
         private void Add(string name, int step) => this.host.UpdateVariable(name, (int)this.host.GetVariableValueObject(name) + step);

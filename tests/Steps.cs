@@ -1,5 +1,7 @@
 namespace Core.Runtime.Tests
 {
+    using System;
+    using System.Collections.Generic;
     using System.Data;
     using System.Linq;
     using AutoMate.Host;
@@ -24,6 +26,20 @@ namespace Core.Runtime.Tests
             }
 
             return host;
+        }
+
+        /// <summary>
+        /// Runs a looping step and gives the variable's value at each iteration, before the body.
+        /// </summary>
+        public static List<object> LoopValues(this TaskHost host, Type activity, object binder, string variable, Action body = null)
+        {
+            var seen = new List<object>();
+            host.Loop(activity, binder, () =>
+            {
+                seen.Add(host.GetVariableValueObject(variable));
+                body?.Invoke();
+            });
+            return seen;
         }
 
         public static string[] Columns(this TaskHost host, string name = "ds") =>
