@@ -30,6 +30,8 @@ namespace Core.Runtime.Tests
         {
             Assert.Equal(new object[] { 1, 3, 5 }, this.Range(new LoopRangeBinder { RFrom = 1, RTo = 6, UseCustomIncrement = true, RIncrementValue = 2 }));
             Assert.Equal(new object[] { 3, 2, 1 }, this.Range(new LoopRangeBinder { RFrom = 1, RTo = 3, UseCustomIncrement = true, RIncrementValue = -1 }));
+            var zero = Assert.Throws<ActivityException>(() => this.Range(new LoopRangeBinder { RFrom = 1, RTo = 3, UseCustomIncrement = true, RIncrementValue = 0 }));
+            Assert.Equal(LoopError.InvalidNumber, zero.Error);
         }
 
         [Fact]

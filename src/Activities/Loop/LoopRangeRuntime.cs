@@ -30,9 +30,14 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Loop
             LoopParam loop = new LoopParam();
             loop.Min = binder.RFrom;
             loop.Max = binder.RTo;
-            // The increment defaults to 1. A custom increment of 0 takes the decreasing branch and
-            // never changes Current, so the loop never ends while Current is at least Min.
+            // The increment defaults to 1. A custom increment of 0 would never change Current, so
+            // it is refused.
             loop.IncrementValue = binder.UseCustomIncrement ? binder.RIncrementValue : 1;
+            if (loop.IncrementValue == 0)
+            {
+                throw new ActivityException(LoopError.InvalidNumber, LoopError.InvalidNumber.GetLabel());
+            }
+
             loop.ResultVariableName = binder.SetResultVariable ? binder.ResultVariableName : null;
             // Current is set one step before the start so that MoveNext's first add lands on it.
             // Example: From 1, increment 2 gives Current -1, then 1, 3, 5 up to To. A negative

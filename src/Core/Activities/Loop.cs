@@ -50,6 +50,9 @@ namespace AutoMate.Plugins.Core.Activities.Loop
     public enum LoopError
     {
         [Description("This step can only run inside a loop.")]
-        NotInALoop
+        NotInALoop,
+
+        [Description("The loop's increment cannot be 0.")]
+        InvalidNumber
     }
 }
