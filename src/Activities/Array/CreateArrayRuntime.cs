@@ -26,18 +26,18 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Array
             var depthCount = 0;
             // Sizes of dimensions not chosen stay 0. An unrecognised Dimension leaves all three at
             // 0.
-            if ((binder.Dimension ) == Dimension.One)
+            if (binder.Dimension == Dimension.One)
             {
                 rowCount = binder.ROneRow;
                 Log(R.CreateArrayOne_f, arrayName, rowCount);
             }
-            else if ((binder.Dimension ) == Dimension.Two)
+            else if (binder.Dimension == Dimension.Two)
             {
                 rowCount = binder.RTwoRow;
                 colCount = binder.RTwoCol;
                 Log(R.CreateArrayTwo_f, arrayName, rowCount, colCount);
             }
-            else if ((binder.Dimension ) == Dimension.Three)
+            else if (binder.Dimension == Dimension.Three)
             {
                 rowCount = binder.RThreeRow;
                 colCount = binder.RThreeCol;

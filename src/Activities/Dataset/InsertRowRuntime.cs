@@ -25,7 +25,7 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Dataset
                 // column name make Dictionary.Add throw ArgumentException.
                 columnNameVariableValueLookup.Add(columnNameString, valueString);
             }
-            if ((binder.InsertRowLocation ) == InsertRowLocation.BeforeIndex)
+            if (binder.InsertRowLocation == InsertRowLocation.BeforeIndex)
             {
                 var startIndex = binder.RStartIndex;
                 // An empty lookup still inserts a blank row; only the log message differs.

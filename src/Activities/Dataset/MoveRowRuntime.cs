@@ -18,7 +18,7 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Dataset
             DatasetUpdateInfo updateInfo;
             // Only BeforeIndex uses RDestIndex; every other location moves the row to the end of
             // the dataset.
-            if ((binder.InsertRowLocation ) == InsertRowLocation.BeforeIndex)
+            if (binder.InsertRowLocation == InsertRowLocation.BeforeIndex)
             {
                 updateInfo = DatasetUpdateInfo.CreateForAddRowMove(datasetName, binder.RSrcIndex, binder.RDestIndex);
                 Log(R.LogMessageMoveRow, datasetName, binder.RSrcIndex, binder.RDestIndex);
