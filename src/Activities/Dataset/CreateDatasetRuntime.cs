@@ -4,7 +4,6 @@ using AutoMate.Plugins.Core.Binders.Dataset;
 using AutoMate.ActionPlugin;
 using AutoMate.Plugins.Runtime;
 using AutoMate.Resources.Plugins.Core;
-using StringSplitOptions = System.StringSplitOptions;
 
 namespace AutoMate.Plugins.Core.Runtime.Activities.Dataset
 {

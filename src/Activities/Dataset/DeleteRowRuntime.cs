@@ -34,14 +34,14 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Dataset
                 // including a trailing comma, makes int.Parse throw before anything is deleted.
                 var rowIndexes = binder.RRowIndexes.Split(',').Select(s => int.Parse(s)).ToList();
 
-                this.Log(R.LogMessageDeleteRows, (object)datasetName);
+                this.Log(R.LogMessageDeleteRows, datasetName);
                 // A single index takes the single-row delete path, and two or more take the list
                 // path.
                 deleteRowDatasetUpdateInfo = rowIndexes.Count > 1 ? DatasetUpdateInfo.CreateForAddListOfRowsDelete(datasetName, rowIndexes) : DatasetUpdateInfo.CreateForAddRowDelete(datasetName, rowIndexes[0]);
             }
             else
             {
-                this.Log(R.LogMessageDeleteRowsEnd, (object)datasetName);
+                this.Log(R.LogMessageDeleteRowsEnd, datasetName);
 
                 string rowCount = this.GetVariableValueString(datasetName + ".TotalRows");
 
