@@ -19,7 +19,7 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Array
             if (newSize < -1)
                 throw new ActivityException(VariableError.ReDimFail, R.ArrayRedimFail);
 
-            Log(R.RedDimArray_f, arrayName, newSize);
+            Log(R.ReDimArray_f, arrayName, newSize);
 
             // impedance to adjust to CSharp plugin interface.
             if (newSize > 0) newSize++;

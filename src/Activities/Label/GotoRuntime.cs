@@ -26,7 +26,7 @@ namespace AutoMate.Plugins.Core.Runtime.Activities.Label
             string labelName = gotoBinder.RLabelName;
 
             // Log the message
-            this.Log(Resources.Plugins.Core.R.RedirectoToLAbel, labelName);
+            this.Log(Resources.Plugins.Core.R.RedirectToLabel, labelName);
 
             // goto the place the label is within the script
             this.GotoLabel(labelName);

@@ -34,6 +34,6 @@ namespace AutoMate.Resources.Plugins.Core
         public const string LogMessageMoveRowEnd = "Moving in dataset \"{0}\" row {1} to the end.";
         public const string LogMessageRenameColumnByIndex = "Renaming in dataset \"{0}\" the column at index {1} to \"{2}\".";
         public const string LogMessageRenameColumnByName = "Renaming in dataset \"{0}\" column \"{1}\" to \"{2}\".";
-        public const string RedirectoToLAbel = "Going to label \"{0}\".";
+        public const string RedirectToLabel = "Going to label \"{0}\".";
     }
 }

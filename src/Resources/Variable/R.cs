@@ -9,7 +9,7 @@ namespace AutoMate.Resources.Plugins.Variable
         public const string CreateArrayOne_f = "Creating array \"{0}\" with {1} rows.";
         public const string CreateArrayThree_f = "Creating array \"{0}\" with {1} rows, {2} columns and a depth of {3}.";
         public const string CreateArrayTwo_f = "Creating array \"{0}\" with {1} rows and {2} columns.";
-        public const string RedDimArray_f = "Redimensioning array \"{0}\" to {1} elements.";
+        public const string ReDimArray_f = "Redimensioning array \"{0}\" to {1} elements.";
         public const string SetArray_f = "Setting elements of array \"{0}\".";
         public const string SetVariable_f = "Setting \"{0}\".";
     }
